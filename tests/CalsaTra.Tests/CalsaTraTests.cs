@@ -154,17 +154,20 @@ namespace CalsaTra.Tests
             Load();
             TextWriter console = Console.Out;
             StringWriter log = new();
-            Console.SetOut(log);
+            TextWriter synchronized = TextWriter.Synchronized(log);
+            // the plugin logs on the watcher's thread, under the lock of the synchronized writer
+            string Logged() { lock (synchronized) return log.ToString(); }
+            Console.SetOut(synchronized);
             try
             {
                 File.WriteAllText(ConfigFile, "[1 - General]\nUse Custom Hammer = Banana\n");
-                WaitFor(() => log.ToString().Contains("Please check your config entries for spelling and format!"));
+                WaitFor(() => Logged().Contains("Please check your config entries for spelling and format!"));
             }
             finally
             {
                 Console.SetOut(console);
             }
-            Assert.Contains("There was an issue loading your MelteTo.CalsaTra.cfg", log.ToString());
+            Assert.Contains("There was an issue loading your MelteTo.CalsaTra.cfg", Logged());
             Assert.Equal(Toggle.On, _ConstructionWithHammer.Value);
         }
 
