@@ -25,6 +25,9 @@ namespace CalsaTra
 
         private readonly Harmony _harmony = new(ModGUID);
 
+        // held here: a watcher that nothing holds is collected and stops raising events
+        private FileSystemWatcher watcher;
+
         internal static string ConnectionError = "";
 
         public static readonly ManualLogSource CalsaTraLogger =
@@ -993,7 +996,7 @@ namespace CalsaTra
         
         private void SetupWatcher()
         {
-            FileSystemWatcher watcher = new(BepInEx.Paths.ConfigPath, ConfigFileName);
+            watcher = new(BepInEx.Paths.ConfigPath, ConfigFileName);
             watcher.Changed += ReadConfigValues;
             watcher.Created += ReadConfigValues;
             watcher.Renamed += ReadConfigValues;

@@ -137,7 +137,9 @@ namespace CalsaTra.Tests
         [Fact]
         public void AnEditedConfigIsReloaded()
         {
-            Load();
+            GameObject manager = Load();
+            // the game collects garbage while it runs: the watcher must outlive that
+            GC.Collect();
 
             File.WriteAllText(ConfigFile, File.ReadAllText(ConfigFile).Replace("Use Custom Hammer = On", "Use Custom Hammer = Off"));
             WaitFor(() => _ConstructionWithHammer.Value == Toggle.Off);
@@ -146,6 +148,7 @@ namespace CalsaTra.Tests
             File.WriteAllText(saved, "[1 - General]\nUse Custom Hammer = On\n");
             File.Move(saved, ConfigFile, true);
             WaitFor(() => _ConstructionWithHammer.Value == Toggle.On);
+            GC.KeepAlive(manager);
         }
 
         [Fact]
