@@ -901,22 +901,22 @@ namespace CalsaTra
             
             // Furniture 
             
-            var chest_chair = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_piece_chest_branch", true, HammerTyp);
-            chest_chair.Crafting.Set(PieceManager.CraftingTable.Workbench);
-            chest_chair.Category.Add(PieceManager.BuildPieceCategory.Furniture);
-            chest_chair.RequiredItems.Add("Wood", 2, true);
+            var chest_branch = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_piece_chest_branch", true, HammerTyp);
+            chest_branch.Crafting.Set(PieceManager.CraftingTable.Workbench);
+            chest_branch.Category.Add(PieceManager.BuildPieceCategory.Furniture);
+            chest_branch.RequiredItems.Add("Wood", 2, true);
             
-            var chest_chair_redstone = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_piece_chest_redstone", true, HammerTyp);
-            chest_chair_redstone.Crafting.Set(PieceManager.CraftingTable.StoneCutter);
-            chest_chair_redstone.Category.Add(PieceManager.BuildPieceCategory.Furniture);
-            chest_chair_redstone.RequiredItems.Add("Stone", 5, true);
+            var chest_redstone = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_piece_chest_redstone", true, HammerTyp);
+            chest_redstone.Crafting.Set(PieceManager.CraftingTable.StoneCutter);
+            chest_redstone.Category.Add(PieceManager.BuildPieceCategory.Furniture);
+            chest_redstone.RequiredItems.Add("Stone", 5, true);
             
-            var chest_throne_copper = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_piece_throne_copper", true, HammerTyp);
-            chest_throne_copper.Crafting.Set(PieceManager.CraftingTable.Forge);
-            chest_throne_copper.Category.Add(PieceManager.BuildPieceCategory.Furniture);
-            chest_throne_copper.RequiredItems.Add("Copper", 20, true);
-            chest_throne_copper.RequiredItems.Add("Iron", 10, true);
-            chest_throne_copper.RequiredItems.Add("FlametalOre", 2, true);
+            var throne_copper = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_piece_throne_copper", true, HammerTyp);
+            throne_copper.Crafting.Set(PieceManager.CraftingTable.Forge);
+            throne_copper.Category.Add(PieceManager.BuildPieceCategory.Furniture);
+            throne_copper.RequiredItems.Add("Copper", 20, true);
+            throne_copper.RequiredItems.Add("Iron", 10, true);
+            throne_copper.RequiredItems.Add("FlametalOre", 2, true);
             
             // Signs
             
