@@ -182,15 +182,15 @@ namespace CalsaTra
             Stone_Stair_round_connector.Category.Add(PieceManager.BuildPieceCategory.Building);
             Stone_Stair_round_connector.RequiredItems.Add("Stone", 2, true);
             
-            var Stone_Wall_1x2_triangular = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_stone_wall_26_triangular_usd", true, AlwaysVanillaHammer);
-            Stone_Wall_1x2_triangular.Crafting.Set(PieceManager.CraftingTable.StoneCutter);
-            Stone_Wall_1x2_triangular.Category.Add(PieceManager.BuildPieceCategory.Building);
-            Stone_Wall_1x2_triangular.RequiredItems.Add("Stone", 2, true);
+            var Stone_Wall_1x2_triangular_usd = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_stone_wall_26_triangular_usd", true, AlwaysVanillaHammer);
+            Stone_Wall_1x2_triangular_usd.Crafting.Set(PieceManager.CraftingTable.StoneCutter);
+            Stone_Wall_1x2_triangular_usd.Category.Add(PieceManager.BuildPieceCategory.Building);
+            Stone_Wall_1x2_triangular_usd.RequiredItems.Add("Stone", 2, true);
             
-            var Stone_Wall_45_triangular = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_stone_wall_45_triangular_usd", true, AlwaysVanillaHammer);
-            Stone_Wall_45_triangular.Crafting.Set(PieceManager.CraftingTable.StoneCutter);
-            Stone_Wall_45_triangular.Category.Add(PieceManager.BuildPieceCategory.Building);
-            Stone_Wall_45_triangular.RequiredItems.Add("Stone", 2, true);
+            var Stone_Wall_45_triangular_usd = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_stone_wall_45_triangular_usd", true, AlwaysVanillaHammer);
+            Stone_Wall_45_triangular_usd.Crafting.Set(PieceManager.CraftingTable.StoneCutter);
+            Stone_Wall_45_triangular_usd.Category.Add(PieceManager.BuildPieceCategory.Building);
+            Stone_Wall_45_triangular_usd.RequiredItems.Add("Stone", 2, true);
             
             var Stone_Pillar_big = new PieceManager.BuildPiece(PieceManager.PiecePrefabManager.RegisterAssetBundle("calsatra"), "MS_stone_pillar_big", true, AlwaysVanillaHammer);
             Stone_Pillar_big.Crafting.Set(PieceManager.CraftingTable.StoneCutter);
