@@ -984,8 +984,7 @@ namespace CalsaTra
             lamp3.RequiredItems.Add("Iron", 4, true);
             lamp3.RequiredItems.Add("MushroomYellow", 2, true);
 
-            Assembly assembly = Assembly.GetExecutingAssembly();
-            _harmony.PatchAll(assembly);
+            _harmony.PatchAll(Assembly.GetExecutingAssembly());
             SetupWatcher();
         }
  
